@@ -40,7 +40,7 @@ public class HeroController : MonoBehaviour
   highscores = PlayerPrefsX.GetStringArray(name1);
   int i = 0;
   while (i < highscores.Length)
-  { scores.Add(highscores[i]);
+  { scores.Add(int.Parse(highscores[i]));
    print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("highscore", i), " "), highscores[i]));
    i++;
   }
@@ -77,14 +77,14 @@ public class HeroController : MonoBehaviour
  public virtual void saveScores()
  {
   print(RuntimeServices.op_Addition("ur score is ", score));
-  scores.Push(score.ToString());
+  scores.Push(score);
   print(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)"score in scores ", scores[scores.length - 1]));
   scores.Sort();
   scores.Reverse();
   highscores = new string[3];
   int i = 0;
   while (i < 3)
-  { highscores[i] = (string)scores[i];
+  { highscores[i] = scores[i].ToString();
    print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("highscore", i), " "), highscores[i]));
    print(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("scores", i), " "), scores[i]));
    i++;

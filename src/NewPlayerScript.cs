@@ -66,6 +66,7 @@ public class NewPlayerScript : MonoBehaviour
       index++;
      }
      PlayerPrefsX.SetStringArray("Users", strArray);
+     PlayerprofileScript.user = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname);
      Application.LoadLevel(3);
     }
     else

@@ -50,14 +50,14 @@ public class spheresGenerator : MonoBehaviour
 				{
 					var clone = Instantiate(enemy, new Vector3(x, top - 1.0f, 5), Quaternion.identity);
 				}
-				else if(sphereChance == 7)
-				{	
-					if(GameObject.FindGameObjectsWithTag("PlusLive").Length < 1)
-					{
-						Instantiate(livePower, new Vector3(x, top - 1.0f, 5), Quaternion.identity);
-					}
-				}			
 			}
+			else if(sphereChance == 7)
+			{	
+				if(GameObject.FindGameObjectsWithTag("PlusLive").Length < 1)
+				{
+					Instantiate(livePower, new Vector3(x, top - 1.0f, 5), Quaternion.identity);
+				}
+			}			
 			else
 			{
 				if(numberOfSpheres < maxNumberOfSpheres)
