@@ -77,11 +77,12 @@ public class Game
 	public static string Command(string line)
 	{
 		string[] words = line.Trim().Split(' ');
+		string text = string.Join(" ", words.Skip(1));
 		try
 		{
-			if (words[0] == "click" && GUI.drawn.Contains("[" + string.Join(" ", words.Skip(1)) + "]"))
+			if (words[0] == "click" && GUI.drawn.Contains("[" + text + "]"))
 			{
-				GUI.clicked = string.Join(" ", words.Skip(1));
+				GUI.clicked = text;
 				Run(2);
 			}
 			else if (words[0] == "type")

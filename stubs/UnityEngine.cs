@@ -65,14 +65,10 @@ namespace UnityEngine
 					body.force = new Vector3(0, 0, 0);
 					body.position += body.velocity * Time.deltaTime;
 				}
-				foreach (var contact in contacts)
+				foreach (var contact in contacts.SelectMany(c => new (GameObject a, GameObject b)[] { c, (c.b, c.a) }))
 					foreach (string message in new string[] { "OnCollisionEnter", "OnCollisionStay" })
-					{
 						foreach (MonoBehaviour behaviour in contact.a.components.OfType<MonoBehaviour>().ToList())
 							Call(behaviour, message, new Collision { gameObject = contact.b });
-						foreach (MonoBehaviour behaviour in contact.b.components.OfType<MonoBehaviour>().ToList())
-							Call(behaviour, message, new Collision { gameObject = contact.a });
-					}
 				contacts.Clear();
 			}
 			Send("Update");
@@ -98,6 +94,7 @@ namespace UnityEngine
 			int index = level;
 			level = -1;
 			scene.Clear();
+			contacts.Clear();
 			levelClock = 0;
 			loader(index);
 		}
