@@ -95,7 +95,7 @@ public class Game
 				KeyCode key = Enum.Parse<KeyCode>(words[1]);
 				Input.down.Add(key);
 				Input.held.Add(key);
-				Run(words.Length > 2 ? (int)(float.Parse(words[2]) * 50) : 1);
+				Run(words.Length > 2 ? (int)(float.Parse(words[2]) * 50) : 2);
 				Input.held.Remove(key);
 			}
 			else if (words[0] == "wait")

@@ -61,9 +61,8 @@ public class HeroController : MonoBehaviour
   base.transform.Translate(Vector3.right * (float)moveSpeed * Time.deltaTime);
   if (jumped)
   return;
-  if (!Input.GetKeyDown("space"))
+  if (force == 0)
   return;
-  force = 20000;
   base.rigidbody.AddRelativeForce(Vector3.up * (float)force);
   jumped = true;
   force = 0;
@@ -72,6 +71,8 @@ public class HeroController : MonoBehaviour
  public void Update()
  {
   spheresgen = (spheresGenerator)Camera.mainCamera.GetComponent(typeof(spheresGenerator));
+  if (!jumped && Time.timeScale > 0f && Input.GetKeyDown("space"))
+  force = 20000;
  }
 
  public virtual void saveScores()

@@ -57,8 +57,10 @@ public class NewPlayerScript : MonoBehaviour
      score[0] = "0";
      score[1] = "0";
      score[2] = "0";
-     PlayerPrefsX.SetStringArray(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname), score);
-     users.Add(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname));
+     if (!users.Contains(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname)))
+     { PlayerPrefsX.SetStringArray(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname), score);
+      users.Add(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname));
+     }
      string[] strArray = new string[users.length];
      int index = 0;
      while (index < users.length)

@@ -79,6 +79,9 @@ public class GameTests
 		Assert.Equal(new string[] { "Ann Lee", "Bob Ray", "Alice Smith" }, PlayerPrefsX.GetStringArray("Users"));
 		Assert.Contains("Time left: 60", screen);
 		Assert.Contains("Alice Smith", screen);
+		Play("click Sign up", "type 0 Bob", "type 1 Ray", "type 2 20", "click Sign up");
+		Assert.Equal(new string[] { "12", "9", "5" }, PlayerPrefsX.GetStringArray("Bob Ray"));
+		Assert.Equal(new string[] { "Ann Lee", "Bob Ray", "Alice Smith" }, PlayerPrefsX.GetStringArray("Users"));
 	}
 
 	[Fact]
@@ -115,7 +118,10 @@ public class GameTests
 		Assert.Equal(-15, hero.position.x, 1);
 		Game.Command("key RightArrow 2");
 		Assert.Equal(15, hero.position.x, 1);
-		Game.Command("key Space");
+		Input.down.Add(KeyCode.Space);
+		((HeroController)GameObject.Find("Player").GetComponent("HeroController")).Update();
+		Input.down.Clear();
+		Game.Command("wait 0.02");
 		float jump = hero.velocity.y;
 		Game.Command("key Space");
 		Assert.True(jump > 300 && hero.velocity.y < jump);
