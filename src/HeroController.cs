@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -41,10 +40,10 @@ public class HeroController : MonoBehaviour
   int i = 0;
   while (i < highscores.Length)
   { scores.Add(int.Parse(highscores[i]));
-   print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("highscore", i), " "), highscores[i]));
+   print("highscore" + i + " " + highscores[i]);
    i++;
   }
-  print((object)RuntimeServices.op_Addition("scores", scores.length));
+  print("scores" + scores.length);
   jumped = false;
   time1 = 0;
   force = 0;
@@ -77,17 +76,17 @@ public class HeroController : MonoBehaviour
 
  public virtual void saveScores()
  {
-  print(RuntimeServices.op_Addition("ur score is ", score));
+  print("ur score is " + score);
   scores.Push(score);
-  print(RuntimeServices.InvokeBinaryOperator("op_Addition", (object)"score in scores ", scores[scores.length - 1]));
+  print("score in scores " + scores[scores.length - 1]);
   scores.Sort();
   scores.Reverse();
   highscores = new string[3];
   int i = 0;
   while (i < 3)
   { highscores[i] = scores[i].ToString();
-   print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("highscore", i), " "), highscores[i]));
-   print(RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.op_Addition(RuntimeServices.op_Addition("scores", i), " "), scores[i]));
+   print("highscore" + i + " " + highscores[i]);
+   print("scores" + i + " " + scores[i]);
    i++;
   }
   PlayerPrefsX.SetStringArray(name1, highscores);
@@ -98,7 +97,7 @@ public class HeroController : MonoBehaviour
   if (collision.gameObject.tag == "AntiEnemy")
   { UnityEngine.Object.Destroy(collision.gameObject);
    GameObject[] objectsWithTag = GameObject.FindGameObjectsWithTag("Enemy");
-   print(RuntimeServices.op_Addition("Enemies: ", objectsWithTag.Length));
+   print("Enemies: " + objectsWithTag.Length);
    GameObject[] gameObjectArray1 = objectsWithTag;
    int index = 0;
    int length = gameObjectArray1.Length;

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -22,7 +21,7 @@ public class NewPlayerScript : MonoBehaviour
  public void Start()
  {
   users = (UnityScript.Lang.Array)PlayerPrefsX.GetStringArray("Users");
-  print(RuntimeServices.op_Addition("Users -", users.length));
+  print("Users -" + users.length);
  }
 
  public void Update()
@@ -43,7 +42,7 @@ public class NewPlayerScript : MonoBehaviour
   {
    if (name1.Length > 2 && surname.Length > 2 && inputage.Length > 0)
    {
-    details = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname), " "), age.ToString());
+    details = name1 + " " + surname + " " + age;
     try
     {
      age = int.Parse(inputage);
@@ -57,9 +56,9 @@ public class NewPlayerScript : MonoBehaviour
      score[0] = "0";
      score[1] = "0";
      score[2] = "0";
-     if (!users.Contains(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname)))
-     { PlayerPrefsX.SetStringArray(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname), score);
-      users.Add(RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname));
+     if (!users.Contains(name1 + " " + surname))
+     { PlayerPrefsX.SetStringArray(name1 + " " + surname, score);
+      users.Add(name1 + " " + surname);
      }
      string[] strArray = new string[users.length];
      int index = 0;
@@ -68,7 +67,7 @@ public class NewPlayerScript : MonoBehaviour
       index++;
      }
      PlayerPrefsX.SetStringArray("Users", strArray);
-     PlayerprofileScript.user = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name1, " "), surname);
+     PlayerprofileScript.user = name1 + " " + surname;
      Application.LoadLevel(3);
     }
     else
