@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class AntiBombController : MonoBehaviour
@@ -12,9 +11,9 @@ public class AntiBombController : MonoBehaviour
 
  public void Update()
  {
-  if (base.transform.position.y >= 0) return;
-  base.renderer.material = antiBomb;
-  base.renderer.material.shader = Shader.Find("Unlit/Transparent");
+  if (transform.position.y >= 0) return;
+  renderer.material = antiBomb;
+  renderer.material.shader = Shader.Find("Unlit/Transparent");
  }
 
  public void Main()

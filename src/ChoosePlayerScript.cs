@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ChoosePlayerScript : MonoBehaviour
@@ -17,7 +16,7 @@ public class ChoosePlayerScript : MonoBehaviour
 
  public void Start()
  {
-  ypos = (float)(Screen.height - Screen.height / 2);
+  ypos = Screen.height - Screen.height / 2;
   ypos -= 200f;
   try
   { players = PlayerPrefsX.GetStringArray("Users");
@@ -26,8 +25,7 @@ public class ChoosePlayerScript : MonoBehaviour
   {
   }
   foreach (string ua in players)
-  print(ua.ToString());
-  return;
+  print(ua);
  }
 
  public void Update()
@@ -37,20 +35,20 @@ public class ChoosePlayerScript : MonoBehaviour
  public void OnGUI()
  {
   GUI.skin = skin;
-  ypos = (float)(Screen.height - Screen.height / 2);
+  ypos = Screen.height - Screen.height / 2;
   ypos -= 200f;
-  GUI.Label(new Rect((float)(Screen.width - Screen.width / 2), ypos, 300f, 60f), "Choose your username");
+  GUI.Label(new Rect(Screen.width - Screen.width / 2, ypos, 300f, 60f), "Choose your username");
   int i = 0;
   while (i < players.Length)
   { ypos += 50f;
-   if (GUI.Button(new Rect((float)(Screen.width - Screen.width / 2), ypos, 300f, 50f), players[i]))
+   if (GUI.Button(new Rect(Screen.width - Screen.width / 2, ypos, 300f, 50f), players[i]))
    {
     username = players[i];
     Application.LoadLevel(4);
    }
    i++;
   }
-  if (!GUI.Button(new Rect((float)(Screen.width - Screen.width / 2), (ypos + 100f), 300f, 50f), "Back to main menu"))
+  if (!GUI.Button(new Rect(Screen.width - Screen.width / 2, ypos + 100f, 300f, 50f), "Back to main menu"))
   return;
   Application.LoadLevel(0);
  }

@@ -33,8 +33,6 @@ public class HeroController : MonoBehaviour
   { lives = 3;
    score = 0;
   }
-  else
-  lives = lives;
   name1 = PlayerprofileScript.user;
   highscores = PlayerPrefsX.GetStringArray(name1);
   int i = 0;
@@ -47,7 +45,6 @@ public class HeroController : MonoBehaviour
   jumped = false;
   time1 = 0;
   force = 0;
-  return;
  }
 
  public void FixedUpdate()
@@ -55,14 +52,14 @@ public class HeroController : MonoBehaviour
   if (lives <= 0)
   return;
   if (Input.GetKey(KeyCode.LeftArrow))
-  base.transform.Translate(Vector3.left * (float)moveSpeed * Time.deltaTime);
+  transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
   if (Input.GetKey(KeyCode.RightArrow))
-  base.transform.Translate(Vector3.right * (float)moveSpeed * Time.deltaTime);
+  transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
   if (jumped)
   return;
   if (force == 0)
   return;
-  base.rigidbody.AddRelativeForce(Vector3.up * (float)force);
+  rigidbody.AddRelativeForce(Vector3.up * force);
   jumped = true;
   force = 0;
  }
@@ -95,33 +92,29 @@ public class HeroController : MonoBehaviour
  public virtual void OnCollisionEnter(Collision collision)
  {
   if (collision.gameObject.tag == "AntiEnemy")
-  { UnityEngine.Object.Destroy(collision.gameObject);
-   GameObject[] objectsWithTag = GameObject.FindGameObjectsWithTag("Enemy");
-   print("Enemies: " + objectsWithTag.Length);
-   GameObject[] gameObjectArray1 = objectsWithTag;
-   int index = 0;
-   int length = gameObjectArray1.Length;
-   while (index < length)
+  { Destroy(collision.gameObject);
+   GameObject[] enemies = GameObject.FindGameObjectsWithTag("Enemy");
+   print("Enemies: " + enemies.Length);
+   foreach (GameObject enemy in enemies)
    {
     score++;
-    UnityEngine.Object.Destroy(gameObjectArray1[index]);
-    index++;
+    Destroy(enemy);
    }
   }
   if (collision.gameObject.tag == "PlusLive")
-  { UnityEngine.Object.Destroy(collision.gameObject);
+  { Destroy(collision.gameObject);
    lives++;
   }
   if (collision.gameObject.tag == "Star")
-  { UnityEngine.Object.Destroy(collision.gameObject);
+  { Destroy(collision.gameObject);
    score++;
   }
   if (collision.gameObject.tag == "SuperStar")
-  { UnityEngine.Object.Destroy(collision.gameObject);
+  { Destroy(collision.gameObject);
    score += 3;
   }
   if (collision.gameObject.tag == "Enemy")
-  { UnityEngine.Object.Destroy(collision.gameObject);
+  { Destroy(collision.gameObject);
    lives--;
   }
   if (!(collision.gameObject.tag == "Floor"))

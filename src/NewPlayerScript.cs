@@ -31,14 +31,14 @@ public class NewPlayerScript : MonoBehaviour
  public void OnGUI()
  {
   GUI.skin = newSkin;
-  GUI.Label(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 - 300), 300f, 50f), details);
-  GUI.Label(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 - 200), 300f, 50f), "Name");
-  name1 = GUI.TextField(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 - 170), 300f, 50f), name1);
-  GUI.Label(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 - 100), 300f, 50f), "Surname");
-  surname = GUI.TextField(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 - 70), 300f, 50f), surname);
-  GUI.Label(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2), 300f, 50f), "Age");
-  inputage = GUI.TextField(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 + 30), 300f, 50f), inputage);
-  if (GUI.Button(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 + 100), 150f, 50f), "Sign up"))
+  GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 300, 300f, 50f), details);
+  GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 200, 300f, 50f), "Name");
+  name1 = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 170, 300f, 50f), name1);
+  GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 100, 300f, 50f), "Surname");
+  surname = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 70, 300f, 50f), surname);
+  GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2, 300f, 50f), "Age");
+  inputage = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 + 30, 300f, 50f), inputage);
+  if (GUI.Button(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 + 100, 150f, 50f), "Sign up"))
   {
    if (name1.Length > 2 && surname.Length > 2 && inputage.Length > 0)
    {
@@ -76,7 +76,7 @@ public class NewPlayerScript : MonoBehaviour
    else
    details = "Invalid Details";
   }
-  if (!GUI.Button(new Rect((float)(Screen.width - Screen.width / 2), (float)(Screen.height - Screen.height / 2 + 150), 300f, 50f), "Back to main menu"))
+  if (!GUI.Button(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 + 150, 300f, 50f), "Back to main menu"))
   return;
   Application.LoadLevel(0);
  }

@@ -18,10 +18,10 @@ public class SupersphereController : MonoBehaviour {
 		{
 			Destroy(gameObject);
 			tag = "Star";	
-			Rigidbody star; star = (Rigidbody)Instantiate(starPrefab, transform.position, Quaternion.identity);
+			Rigidbody star = (Rigidbody)Instantiate(starPrefab, transform.position, Quaternion.identity);
 			star.position += Vector3.up * 20;
 			
-			Rigidbody star2;  star2 = (Rigidbody)Instantiate(starPrefab, transform.position, Quaternion.identity);
+			Instantiate(starPrefab, transform.position, Quaternion.identity);
 		}
 		if(collision.gameObject.tag == "Floor"){
 			counter++;

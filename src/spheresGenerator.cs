@@ -29,8 +29,6 @@ public class spheresGenerator : MonoBehaviour
 	
 	public void generateSphere()
 	{
-		bool booleanValue = true;
-		
 		var top = Camera.main.ScreenToWorldPoint(new Vector3(0, Screen.height, 0)).y;
 		var left = Camera.main.ScreenToWorldPoint(new Vector3(10, 0, 0)).x;
 		var right = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width - 10, 0, 0)).x;
@@ -133,7 +131,7 @@ public class spheresGenerator : MonoBehaviour
 					{
 						heroController = (HeroController)this.GetComponent("HeroController");
 					
-						if(Slowbool == booleanValue)
+						if(Slowbool)
 						{
 							var slowClone = (Rigidbody)Instantiate(enemy, new Vector3(x, top - 1.0f, 5), Quaternion.identity);
 							

@@ -75,11 +75,6 @@ public class timingController : MonoBehaviour
 			{
 				Time.timeScale = 0.0f;
 				
-				GameObject player = GameObject.Find("Player");
-				HeroController playerController = null;
-				playerController = (HeroController)player.GetComponent("HeroController");
-				
-				
 				GUI.skin = skin2;
 				
 				if(level == 1)
