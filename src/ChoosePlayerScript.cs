@@ -24,8 +24,8 @@ public class ChoosePlayerScript : MonoBehaviour
   catch (Exception)
   {
   }
-  foreach (string ua in players)
-  print(ua);
+  foreach (string player in players)
+  print(player);
  }
 
  public void Update()

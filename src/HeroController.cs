@@ -16,7 +16,7 @@ public class HeroController : MonoBehaviour
  public bool jumped;
  public int time1;
  public spheresGenerator spheresgen;
- public string name1;
+ public string playerName;
  public string[] highscores;
  public UnityScript.Lang.Array scores;
 
@@ -28,13 +28,13 @@ public class HeroController : MonoBehaviour
  public void Start()
  {
   moveSpeed = 15;
-  spheresGenerator x = (spheresGenerator)Camera.mainCamera.GetComponent("spheresGenerator");
-  if (x.level == 1)
+  spheresGenerator generator = (spheresGenerator)Camera.mainCamera.GetComponent("spheresGenerator");
+  if (generator.level == 1)
   { lives = 3;
    score = 0;
   }
-  name1 = PlayerprofileScript.user;
-  highscores = PlayerPrefsX.GetStringArray(name1);
+  playerName = PlayerprofileScript.user;
+  highscores = PlayerPrefsX.GetStringArray(playerName);
   int i = 0;
   while (i < highscores.Length)
   { scores.Add(int.Parse(highscores[i]));
@@ -86,7 +86,7 @@ public class HeroController : MonoBehaviour
    print("scores" + i + " " + scores[i]);
    i++;
   }
-  PlayerPrefsX.SetStringArray(name1, highscores);
+  PlayerPrefsX.SetStringArray(playerName, highscores);
  }
 
  public virtual void OnCollisionEnter(Collision collision)
@@ -128,7 +128,7 @@ public class HeroController : MonoBehaviour
   GUI.Label(new Rect(10f, 10f, 300f, 50f), "Player Name: ");
   GUI.skin = Variableskin;
   GUI.color = Color.yellow;
-  GUI.Label(new Rect(120f, 10f, 300f, 50f), name1);
+  GUI.Label(new Rect(120f, 10f, 300f, 50f), playerName);
   GUI.skin = Scoreskin;
   GUI.Label(new Rect(10f, 40f, 300f, 50f), "Score: ");
   GUI.skin = Variableskin;

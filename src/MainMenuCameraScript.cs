@@ -16,18 +16,18 @@ public class MainMenuCameraScript : MonoBehaviour
  public void OnGUI()
  {
   GUI.skin = newSkin;
-  float button_width = Screen.width / 2 - 50;
-  float button_height = Screen.height / 2 - 150;
-  GUI.Label(new Rect(button_width, button_height, 300f, 60f), "Welcome to star collectors");
-  if (GUI.Button(new Rect(button_width, button_height + 50f, 150f, 50f), "Start game!"))
+  float x = Screen.width / 2 - 50;
+  float y = Screen.height / 2 - 150;
+  GUI.Label(new Rect(x, y, 300f, 60f), "Welcome to star collectors");
+  if (GUI.Button(new Rect(x, y + 50f, 150f, 50f), "Start game!"))
   Application.LoadLevel(2);
-  if (GUI.Button(new Rect(button_width, button_height + 110f, 150f, 50f), "Sign up"))
+  if (GUI.Button(new Rect(x, y + 110f, 150f, 50f), "Sign up"))
   Application.LoadLevel(1);
   GUI.enabled = false;
-  if (GUI.Button(new Rect(button_width, button_height + 170f, 150f, 50f), "High Scores"))
+  if (GUI.Button(new Rect(x, y + 170f, 150f, 50f), "High Scores"))
   { }
   GUI.enabled = true;
-  if (!GUI.Button(new Rect(button_width, button_height + 230f, 150f, 50f), "Quit"))
+  if (!GUI.Button(new Rect(x, y + 230f, 150f, 50f), "Quit"))
   return;
   Application.Quit();
  }

@@ -4,7 +4,7 @@ using UnityScript.Lang;
 
 [Serializable]
 public class NewPlayerScript : MonoBehaviour
-{ public string name1;
+{ public string firstName;
  public string surname;
  public string details;
  public string inputage;
@@ -33,16 +33,16 @@ public class NewPlayerScript : MonoBehaviour
   GUI.skin = newSkin;
   GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 300, 300f, 50f), details);
   GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 200, 300f, 50f), "Name");
-  name1 = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 170, 300f, 50f), name1);
+  firstName = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 170, 300f, 50f), firstName);
   GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 100, 300f, 50f), "Surname");
   surname = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 - 70, 300f, 50f), surname);
   GUI.Label(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2, 300f, 50f), "Age");
   inputage = GUI.TextField(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 + 30, 300f, 50f), inputage);
   if (GUI.Button(new Rect(Screen.width - Screen.width / 2, Screen.height - Screen.height / 2 + 100, 150f, 50f), "Sign up"))
   {
-   if (name1.Length > 2 && surname.Length > 2 && inputage.Length > 0)
+   if (firstName.Length > 2 && surname.Length > 2 && inputage.Length > 0)
    {
-    details = name1 + " " + surname + " " + age;
+    details = firstName + " " + surname + " " + age;
     try
     {
      age = int.Parse(inputage);
@@ -56,9 +56,9 @@ public class NewPlayerScript : MonoBehaviour
      score[0] = "0";
      score[1] = "0";
      score[2] = "0";
-     if (!users.Contains(name1 + " " + surname))
-     { PlayerPrefsX.SetStringArray(name1 + " " + surname, score);
-      users.Add(name1 + " " + surname);
+     if (!users.Contains(firstName + " " + surname))
+     { PlayerPrefsX.SetStringArray(firstName + " " + surname, score);
+      users.Add(firstName + " " + surname);
      }
      string[] strArray = new string[users.length];
      int index = 0;
@@ -67,7 +67,7 @@ public class NewPlayerScript : MonoBehaviour
       index++;
      }
      PlayerPrefsX.SetStringArray("Users", strArray);
-     PlayerprofileScript.user = name1 + " " + surname;
+     PlayerprofileScript.user = firstName + " " + surname;
      Application.LoadLevel(3);
     }
     else
