@@ -55,8 +55,6 @@ public class HeroController : MonoBehaviour
   transform.Translate(Vector3.left * moveSpeed * Time.deltaTime);
   if (Input.GetKey(KeyCode.RightArrow))
   transform.Translate(Vector3.right * moveSpeed * Time.deltaTime);
-  if (jumped)
-  return;
   if (force == 0)
   return;
   rigidbody.AddRelativeForce(Vector3.up * force);

@@ -56,9 +56,10 @@ public class NewPlayerScript : MonoBehaviour
      score[0] = "0";
      score[1] = "0";
      score[2] = "0";
-     if (!users.Contains(firstName + " " + surname))
-     { PlayerPrefsX.SetStringArray(firstName + " " + surname, score);
-      users.Add(firstName + " " + surname);
+     string user = firstName + " " + surname;
+     if (!users.Contains(user))
+     { PlayerPrefsX.SetStringArray(user, score);
+      users.Add(user);
      }
      string[] strArray = new string[users.length];
      int index = 0;
@@ -67,7 +68,7 @@ public class NewPlayerScript : MonoBehaviour
       index++;
      }
      PlayerPrefsX.SetStringArray("Users", strArray);
-     PlayerprofileScript.user = firstName + " " + surname;
+     PlayerprofileScript.user = user;
      Application.LoadLevel(3);
     }
     else
